@@ -63,13 +63,13 @@ namespace IXVANOR.External.Data.Utilities.Extensions
                 decimal d;
                 if (!decimal.TryParse(stringValue, NumberStyles.Any, CultureInfo.CreateSpecificCulture("en-US"), out d))
                 {
-                    output = (decimal) 0;
+                    output = 0m;
                     return false;
                 }
                 output = d;
             }
             else
-                output = Convert.ToString(stringValue);
+                output = stringValue;
 
             // Every type not handled above is passed through as text.
             return true;
